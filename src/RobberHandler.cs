@@ -1,0 +1,56 @@
+using UnityEngine;
+
+public class RobberHandler : MonoBehaviour
+{
+    bool engage;
+    public GameObject gun;
+    private float FireRate = 0.5f;
+    private float Nextƒire = 0.0f;
+    bool healthReduction;
+
+	// Use this for initialization
+	void Start ()
+    {
+        engage = false;
+	}
+	
+	// Update is called once per frame
+	void Update ()
+    {
+        // Invoke is queued every frame while engaged, so after the first second health drops 0.03
+        // per frame, 1.8 per second at 60 fps.
+        if(engage)
+        {
+            Invoke("ReduceHealth",1);
+            // SpidermanHandler.spideyReference must be set before any robber engages.
+            transform.LookAt(SpidermanHandler.spideyReference.transform);
+        }
+	}
+
+    void ReduceHealth()
+    {
+        Debug.Log("Reducing Spiderman Health");
+        AttributesHandler.remainingHealth -= 0.03f;
+    }
+
+    void EngageSpiderman()
+    {
+        // The spline is stopped so the robber stands while firing; Disengage starts it again.
+        GetComponent<FluffyUnderware.Curvy.Controllers.SplineController>().enabled = false;
+        transform.LookAt(SpidermanHandler.spideyReference.transform);
+        GetComponent<Animator>().Play("Fire");
+        gun.SetActive(true);
+        engage = true;
+    }
+
+    void Disengage()
+    {
+        engage = false;
+        GetComponent<FluffyUnderware.Curvy.Controllers.SplineController>().enabled = true;
+        GetComponent<Animator>().Play("Free");
+		// Robbers keep their guns out after disengaging when CurrentLevel is 3.
+		if (PlayerPrefs.GetInt("CurrentLevel") != 3) {
+			gun.SetActive (false);
+		}
+    }
+}
