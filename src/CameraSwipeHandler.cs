@@ -22,8 +22,8 @@ public class CameraSwipeHandler : MonoBehaviour
     void Start()
     {
         originalRot = cam.transform.eulerAngles;
-        rotX = originalRot.x;
-        rotY = originalRot.y;
+        rotX = originalRot.y;
+        rotY = originalRot.x;
 
     }
 

@@ -48,8 +48,8 @@ public class RobberHandler : MonoBehaviour
         engage = false;
         GetComponent<FluffyUnderware.Curvy.Controllers.SplineController>().enabled = true;
         GetComponent<Animator>().Play("Free");
-		// Robbers keep their guns out after disengaging when CurrentLevel is 3.
-		if (PlayerPrefs.GetInt("CurrentLevel") != 3) {
+		// Robbers keep their guns out after disengaging on level 3.
+		if (LevelManager.levelnum != 3) {
 			gun.SetActive (false);
 		}
     }
