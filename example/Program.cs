@@ -34,7 +34,7 @@ public static class Host
 
 	public static void Step() => Engine.Frame(1 / 60f);
 
-	public static void Wait(float seconds)
+	static void Wait(float seconds)
 	{
 		for (int i = 0; i < seconds * 60; i++)
 			Step();

@@ -29,19 +29,17 @@ public static class Scenes
 		return o;
 	}
 
-	static T Trigger<T>(GameObject o) where T : Collider, new()
+	static GameObject Trigger(GameObject o)
 	{
-		var collider = o.AddComponent<T>();
-		collider.isTrigger = true;
-		return collider;
+		o.AddComponent<BoxCollider>().isTrigger = true;
+		return o;
 	}
 
-	static Image ScreenArea(GameObject o, float left, float bottom, float right, float top)
+	static void ScreenArea(GameObject o, float left, float bottom, float right, float top)
 	{
 		var image = o.AddComponent<Image>();
 		image.screenMin = new Vector2(left, bottom);
 		image.screenMax = new Vector2(right, top);
-		return image;
 	}
 
 	static void MainMenu()
@@ -78,8 +76,8 @@ public static class Scenes
 		var crawl = Screen("Crawl Button", true);
 		player.AddComponent<WallClimbButton>().crawlButton = crawl.AddComponent<Button>();
 		foreach (var (name, tag) in new[] { ("Hand", "Player Hand"), ("Foot", "Player Foot"), ("Body", "Player Body") })
-			Trigger<BoxCollider>(Make(name, tag, player)).gameObject.AddComponent<DealDamageHandler>();
-		Trigger<BoxCollider>(Make("Enemy Range", parent: player)).gameObject.AddComponent<EnemyDetection>();
+			Trigger(Make(name, tag, player)).AddComponent<DealDamageHandler>();
+		Trigger(Make("Enemy Range", parent: player)).AddComponent<EnemyDetection>();
 
 		var master = Make("Level Master");
 		var levels = master.AddComponent<LevelHandler>();
@@ -94,7 +92,7 @@ public static class Scenes
 		levels.powerimage = Screen("Power Image");
 
 		var objective = Make("Objective");
-		Trigger<BoxCollider>(objective);
+		Trigger(objective);
 		objective.AddComponent<bl_MiniMapItem>();
 		objective.AddComponent<ObjectiveGetHandler>();
 
@@ -125,7 +123,7 @@ public static class Scenes
 
 		var top = Make("Building Top");
 		top.transform.position = new Vector3(0, 20, 40);
-		Trigger<BoxCollider>(top);
+		Trigger(top);
 		var roof = top.AddComponent<BuildingTopHandler>();
 		roof.spiderman = player;
 		roof.joystick = joystick;
@@ -154,17 +152,17 @@ public static class Scenes
 		car.AddComponent<BoxCollider>();
 		car.AddComponent<SplineController>().Speed = 10;
 		car.AddComponent<ActiveInactiveHandler>();
-		Trigger<BoxCollider>(Make("Car Front", parent: car)).gameObject.AddComponent<CarStopHandler>();
+		Trigger(Make("Car Front", parent: car)).AddComponent<CarStopHandler>();
 
 		var checkpoint = Make("Checkpoint");
-		Trigger<BoxCollider>(checkpoint);
+		Trigger(checkpoint);
 		checkpoint.AddComponent<MeshRenderer>();
 		Make("Checkpoint Marker", parent: checkpoint).AddComponent<bl_MiniMapItem>();
 		checkpoint.AddComponent<LevelCheckpointHandler>();
 
 		var cameraCollider = Make("Camera Collider");
 		cameraCollider.transform.position = new Vector3(0, 3, -6);
-		Trigger<BoxCollider>(cameraCollider);
+		Trigger(cameraCollider);
 		var mover = cameraCollider.AddComponent<MoveCameraColliderHandler>();
 		mover.cameraTarget = Make("Camera Target", parent: player).transform;
 		mover.cameraTarget.position = new Vector3(0, 2, -2);
