@@ -62,8 +62,8 @@ public class BuildingTopHandler : MonoBehaviour
         {
         Debug.Log("Exited the top building collider");
         once = false;
-        // Turning it back into a trigger lets the next climb reach OnTriggerEnter again.
-        gameObject.GetComponent<BoxCollider>().isTrigger = true;
+        // A second later it turns back into a trigger, so the next climb reaches OnTriggerEnter again
+        // and a hand still over the box does not snap the player back.
         StartCoroutine(waitbeforeactivating());
 
         }

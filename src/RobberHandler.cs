@@ -17,11 +17,14 @@ public class RobberHandler : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
     {
-        // Invoke is queued every frame while engaged, so after the first second health drops 0.03
-        // per frame, 1.8 per second at 60 fps.
+        // While engaged the robber fires every FireRate seconds; each shot lowers health a second later.
         if(engage)
         {
-            Invoke("ReduceHealth",1);
+            if(Time.time >= Nextƒire)
+            {
+                Nextƒire = Time.time + FireRate;
+                Invoke("ReduceHealth",1);
+            }
             // SpidermanHandler.spideyReference must be set before any robber engages.
             transform.LookAt(SpidermanHandler.spideyReference.transform);
         }
@@ -46,6 +49,8 @@ public class RobberHandler : MonoBehaviour
     void Disengage()
     {
         engage = false;
+        // Shots not yet landed miss once the robber disengages.
+        CancelInvoke("ReduceHealth");
         GetComponent<FluffyUnderware.Curvy.Controllers.SplineController>().enabled = true;
         GetComponent<Animator>().Play("Free");
 		// Robbers keep their guns out after disengaging on level 3.

@@ -88,12 +88,20 @@ namespace UnityEngine
 
 		public void StartCoroutine(IEnumerator routine) => Engine.Resume(this, routine);
 
-		public void Invoke(string methodName, float time) => StartCoroutine(Later(methodName, time));
+		readonly Dictionary<string, int> cancels = new Dictionary<string, int>();
 
-		IEnumerator Later(string methodName, float time)
+		public void Invoke(string methodName, float time) => StartCoroutine(Later(methodName, time, cancels.GetValueOrDefault(methodName)));
+
+		/// <summary>
+		/// Drops the calls of that name invoked so far.
+		/// </summary>
+		public void CancelInvoke(string methodName) => cancels[methodName] = cancels.GetValueOrDefault(methodName) + 1;
+
+		IEnumerator Later(string methodName, float time, int cancelled)
 		{
 			yield return new WaitForSeconds(time);
-			Call(methodName);
+			if (cancels.GetValueOrDefault(methodName) == cancelled)
+				Call(methodName);
 		}
 
 		public static void print(object message) => Console.WriteLine(message);
@@ -218,6 +226,7 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime;
+		public static float time;
 		public static float timeScale = 1;
 	}
 
@@ -348,7 +357,6 @@ namespace UnityEngine
 		public static readonly List<GameObject> objects = new List<GameObject>();
 		internal static int current = -1, next = -1;
 		internal static AsyncOperation loading;
-		static float time;
 		static readonly List<(MonoBehaviour owner, IEnumerator routine, float due)> routines = new List<(MonoBehaviour, IEnumerator, float)>();
 
 		/// <summary>
@@ -376,7 +384,7 @@ namespace UnityEngine
 			if (next >= 0)
 				Load(next);
 			Time.deltaTime = deltaTime * Time.timeScale;
-			time += Time.deltaTime;
+			Time.time += Time.deltaTime;
 			foreach (var method in new[] { "Start", "FixedUpdate", "Update", null, "LateUpdate" })
 			{
 				if (method == null)
@@ -395,7 +403,7 @@ namespace UnityEngine
 		internal static void Resume(MonoBehaviour owner, IEnumerator routine)
 		{
 			if (routine.MoveNext())
-				routines.Add((owner, routine, time + ((routine.Current as WaitForSeconds)?.seconds ?? 0)));
+				routines.Add((owner, routine, Time.time + ((routine.Current as WaitForSeconds)?.seconds ?? 0)));
 		}
 
 		/// <summary>
@@ -406,7 +414,7 @@ namespace UnityEngine
 			foreach (var r in routines.ToList())
 			{
 				bool active = r.owner.gameObject.activeInHierarchy;
-				if (active && r.due > time)
+				if (active && r.due > Time.time)
 					continue;
 				routines.Remove(r);
 				if (active)

@@ -172,9 +172,9 @@ public class JobTests : IDisposable
 	public void GameOverOpensWhenHealthRunsOut()
 	{
 		Load(2);
-		Do("OnTriggerEnter \"Enemy Range\" Robber", "wait 1.5");
+		Do("OnTriggerEnter \"Enemy Range\" Robber", "wait 17.5");
 		Assert.False(O("Game Over").activeSelf);
-		Do("wait 0.2");
+		Do("wait 0.7");
 		Assert.True(O("Game Over").activeSelf);
 		Do("tap Canvas GameOverHandler.OnExit", "tap Canvas GameOverHandler.OnRestart");
 		Assert.Contains("Quit", Printed());
@@ -234,14 +234,15 @@ public class JobTests : IDisposable
 		Do("wait 1.2");
 		Assert.Equal(1, AttributesHandler.remainingHealth);
 		Do("OnTriggerEnter \"Enemy Range\" Robber", "wait 1.2");
-		Assert.True(AttributesHandler.remainingHealth < 1 && O("Gun").activeSelf);
+		// The robber fires every half second and a shot lands a second later: one has landed.
+		Assert.Equal(0.97f, AttributesHandler.remainingHealth, 0.001f);
+		Assert.True(O("Gun").activeSelf);
 		Assert.False(robber.GetComponent<SplineController>().enabled);
 		Assert.Equal("Fire", robber.GetComponent<Animator>().state);
 		Assert.Equal(206.57f, robber.transform.eulerAngles.y, 0.01f);
 		Do("OnTriggerExit \"Enemy Range\" Robber", "wait 1.1");
-		var health = AttributesHandler.remainingHealth;
-		Do("wait 1");
-		Assert.Equal(health, AttributesHandler.remainingHealth);
+		// The shots still on their way miss.
+		Assert.Equal(0.97f, AttributesHandler.remainingHealth, 0.001f);
 		Assert.True(robber.GetComponent<SplineController>().enabled);
 		Assert.Equal("Free", robber.GetComponent<Animator>().state);
 		Assert.Equal(level == 3, O("Gun").activeSelf);
@@ -278,7 +279,7 @@ public class JobTests : IDisposable
 		Assert.Equal(O("Building Top").transform.position, O("Player").transform.position);
 		Assert.True(animator.state == "Idle" && O("Player").GetComponent<CharacterController>().enabled && O("Joystick").activeSelf);
 		Assert.False(animator.applyRootMotion || O("Crawl Button").activeSelf || O("Building Top").GetComponent<BoxCollider>().isTrigger);
-		Do("OnCollisionExit \"Building Top\" Body");
+		Do("OnCollisionExit \"Building Top\" Body", "wait 1.1");
 		Assert.True(animator.state == "Fly Down" && O("Building Top").GetComponent<BoxCollider>().isTrigger);
 	}
 
