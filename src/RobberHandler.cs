@@ -5,7 +5,7 @@ public class RobberHandler : MonoBehaviour
     bool engage;
     public GameObject gun;
     private float FireRate = 0.5f;
-    private float Nextƒire = 0.0f;
+    private float NextFire = 0.0f;
     bool healthReduction;
 
 	// Use this for initialization
@@ -20,9 +20,9 @@ public class RobberHandler : MonoBehaviour
         // While engaged the robber fires every FireRate seconds; each shot lowers health a second later.
         if(engage)
         {
-            if(Time.time >= Nextƒire)
+            if(Time.time >= NextFire)
             {
-                Nextƒire = Time.time + FireRate;
+                NextFire = Time.time + FireRate;
                 Invoke("ReduceHealth",1);
             }
             // SpidermanHandler.spideyReference must be set before any robber engages.
