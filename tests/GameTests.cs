@@ -13,14 +13,15 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each job played through the scenes as the start builds them, with the start's own input lines.
+/// What the game does, played through the scenes as the start builds them, with the start's own
+/// input lines.
 /// </summary>
-public class JobTests : IDisposable
+public class GameTests : IDisposable
 {
 	readonly StringWriter output = new StringWriter();
 	readonly TextWriter console = Console.Out;
 
-	public JobTests()
+	public GameTests()
 	{
 		LevelManager.levelnum = 1;
 		Time.timeScale = 1;
